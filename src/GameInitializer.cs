@@ -1,6 +1,5 @@
 using Blitz;
 using Drifture;
-using Qublock.Data.Items;
 using UnityEngine;
 
 public class GameInitializer : MonoBehaviour

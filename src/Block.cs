@@ -1,0 +1,6 @@
+namespace Qublock.Data.Blocks;
+
+public class Block
+{
+    public bool Solid;
+}

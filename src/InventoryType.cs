@@ -1,0 +1,7 @@
+namespace Qublock.Core;
+
+public enum InventoryType
+{
+    Standard,
+    Chest,
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public static class PlayerRef
+{
+    public static Transform transform;
+    public static Transform head;
+}

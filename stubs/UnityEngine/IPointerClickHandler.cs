@@ -1,0 +1,7 @@
+// Unity engine stand-in.
+namespace UnityEngine.EventSystems;
+
+public interface IPointerClickHandler
+{
+    void OnPointerClick(PointerEventData eventData);
+}

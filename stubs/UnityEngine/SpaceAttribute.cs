@@ -1,0 +1,8 @@
+// Unity engine stand-in.
+using System;
+
+namespace UnityEngine;
+
+public class SpaceAttribute : Attribute
+{
+}
