@@ -85,46 +85,43 @@ public class HotbarInventoryManager : InventoryManager
 
         if (Input.GetKeyDown(KeyCode.Alpha1))
         {
-            // Number keys map in reverse: key 1 selects index 7 and key 8 selects index 0.
-            indexPointer = 7;
-            // Only Render runs here, not RenderHighlight, so the highlight marker stays where it
-            // was.
-            Render();
+            indexPointer = 0;
+            RenderHighlight();
         }
         if (Input.GetKeyDown(KeyCode.Alpha2))
         {
-            indexPointer = 6;
-            Render();
+            indexPointer = 1;
+            RenderHighlight();
         }
         if (Input.GetKeyDown(KeyCode.Alpha3))
         {
-            indexPointer = 5;
-            Render();
+            indexPointer = 2;
+            RenderHighlight();
         }
         if (Input.GetKeyDown(KeyCode.Alpha4))
         {
-            indexPointer = 4;
-            Render();
+            indexPointer = 3;
+            RenderHighlight();
         }
         if (Input.GetKeyDown(KeyCode.Alpha5))
         {
-            indexPointer = 3;
-            Render();
+            indexPointer = 4;
+            RenderHighlight();
         }
         if (Input.GetKeyDown(KeyCode.Alpha6))
         {
-            indexPointer = 2;
-            Render();
+            indexPointer = 5;
+            RenderHighlight();
         }
         if (Input.GetKeyDown(KeyCode.Alpha7))
         {
-            indexPointer = 1;
-            Render();
+            indexPointer = 6;
+            RenderHighlight();
         }
         if (Input.GetKeyDown(KeyCode.Alpha8))
         {
-            indexPointer = 0;
-            Render();
+            indexPointer = 7;
+            RenderHighlight();
         }
 
         if (Input.GetKeyDown(KeyCode.Q))
