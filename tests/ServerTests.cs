@@ -33,8 +33,7 @@ public class ServerTests : SceneTest
             return Loaded();
         });
         Assert.Equal("Connecting to 'localhost'...Downloading Terrain...Simulating Chunks...", seen);
-        Assert.Contains("HOST_TCP_PORT=" + Config.Runtime.Values.ServerTcpPort, File.ReadAllLines("server.conf"));
-        Assert.Contains("WORLD_NAME=Worlds/Test", File.ReadAllLines("server.conf"));
+        Assert.EndsWith("PORT=" + Config.Runtime.Values.ServerTcpPort + "\nHOST_UDP_PORT=" + Config.Runtime.Values.ServerUdpPort + "\nWORLD_NAME=Worlds/Test\n", File.ReadAllText("server.conf"));
         Vector3 feet = PlayerRef.transform.position;
         Assert.True(Argosy.Get(World.data[(int)feet.x, 0, (int)feet.z]).Solid);
         Assert.False(Argosy.Get(World.data[(int)feet.x, Mathf.RoundToInt(feet.y - 0.5f), (int)feet.z]).Solid);
