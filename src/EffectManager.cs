@@ -11,8 +11,7 @@ public class EffectManager : MonoBehaviour
         if (item == null) return;
         GameObject floatingItem = new GameObject("Item " + item.Id);
         floatingItem.transform.position = position;
-        EffectManager effect = floatingItem.AddComponent<EffectManager>();
-        effect.velocity = velocity;
+        floatingItem.AddComponent<EffectManager>().velocity = velocity;
         Destroy(floatingItem, seconds);
     }
 
