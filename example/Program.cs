@@ -1,5 +1,5 @@
-// The start, in the engine's place: --local WORLD or --server HOST TCPPORT UDPPORT stand in for the
-// menu; it runs about 60 frames a second and turns each typed line into input, then prints a screen.
+// The start in the engine's place: --local WORLD or --server HOST TCPPORT UDPPORT, then a screen
+// for each typed line.
 using System;
 using System.Linq;
 using System.Threading;

@@ -1,4 +1,4 @@
-// Builds in code the scene that the engine's scene file would hold, with the fields a designer sets.
+// The scene, with the fields a designer sets, built in code.
 using System;
 using Qublock.Rendering;
 using UnityEngine;
@@ -8,7 +8,7 @@ public static class Scene
 {
     public static void Build()
     {
-        // The install folder, above Game_Data/StreamingAssets, is build/, which holds InternalServer/.
+        // The install folder above Game_Data/StreamingAssets is build/.
         Application.streamingAssetsPath = AppContext.BaseDirectory + "Game_Data/StreamingAssets";
         // Inactive until every field is set, as the engine sets them before Awake.
         GameObject root = new GameObject("Scene");

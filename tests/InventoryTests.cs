@@ -4,7 +4,6 @@ using Xunit;
 
 public class InventoryTests : SceneTest
 {
-    // Through the example's own click on the open inventory.
     static string Click(InventoryManager manager, int slot, string click = "click ")
     {
         Program.Type(click + slot);

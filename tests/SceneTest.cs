@@ -25,7 +25,7 @@ public class SceneTest : IDisposable
         Engine.Clear();
     }
 
-    // As after loading: the cursor hidden and items in the backpack.
+    // As after loading.
     public static void Start(bool loaded = true)
     {
         Scene.Build();
