@@ -36,7 +36,7 @@ public class BackgroundServerLoader : MonoBehaviour
             dataPath = workDir + execName_Linux;
             // Sets the bundled binary executable before launch; quotes inside the path are escaped
             // for the argument string.
-            Process chmod = new Process()
+            using Process chmod = new Process()
             {
                 StartInfo = new ProcessStartInfo()
                 {
@@ -59,10 +59,10 @@ public class BackgroundServerLoader : MonoBehaviour
 
         // Write Config
         if (File.Exists("init")) File.Delete("init");
-        // Ports are picked at random in 1000..1999 and stored in runtime config so the client
+        // Ports are picked at random in 1024..1999 and stored in runtime config so the client
         // connects to the same ports.
-        int NewServerTcpPort = UnityEngine.Random.Range(1000,2000);
-        int NewServerUdpPort = UnityEngine.Random.Range(1000,2000);
+        int NewServerTcpPort = UnityEngine.Random.Range(1024,2000);
+        int NewServerUdpPort = UnityEngine.Random.Range(1024,2000);
         Config.Runtime.Values.ServerTcpPort = NewServerTcpPort;
         Config.Runtime.Values.ServerUdpPort = NewServerUdpPort;
         File.WriteAllLines("server.conf", new string[]
@@ -82,7 +82,7 @@ public class BackgroundServerLoader : MonoBehaviour
         serverProcess.StartInfo.UseShellExecute = false;
         serverProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
         serverProcess.Start();
-        while (File.Exists("init") == false) Thread.Sleep(16);
+        while (File.Exists("init") == false && serverProcess.HasExited == false) Thread.Sleep(16);
         currentProcess = serverProcess;
         running = true;
     }
@@ -91,7 +91,8 @@ public class BackgroundServerLoader : MonoBehaviour
     {
         if (running == false) return;
         // Assumes currentProcess is set, which StartServer does together with running.
-        currentProcess.Kill();
+        if (currentProcess.HasExited == false) currentProcess.Kill();
+        currentProcess.Dispose();
         running = false;
     }
 }

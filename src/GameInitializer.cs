@@ -23,8 +23,8 @@ public class GameInitializer : MonoBehaviour
         DriftureInterface.ConfigureSubmanager();
         DriftureInterface.ConfigureDriftureManager();
         DriftureInterface.ConfigureEntityManager();
-        // StartServer blocks until the server signals ready, so the loading screen appears only
-        // after that.
+        // StartServer blocks until the server signals ready or exits, so the loading screen appears
+        // only after that.
         if (Config.Runtime.Values.LocalHosting == true) BackgroundServerLoader.instance.StartServer();
         LoadingScreen.instance.Show("Connecting to '" + Config.Runtime.Values.ServerAddress + "'...");
     }

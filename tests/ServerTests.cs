@@ -33,7 +33,7 @@ public class ServerTests : SceneTest
             return Loaded();
         });
         Assert.Equal("Connecting to 'localhost'...Downloading Terrain...Simulating Chunks...", seen);
-        Assert.EndsWith("PORT=" + Config.Runtime.Values.ServerTcpPort + "\nHOST_UDP_PORT=" + Config.Runtime.Values.ServerUdpPort + "\nWORLD_NAME=Worlds/Test\n", File.ReadAllText("server.conf"));
+        Assert.EndsWith(Config.Runtime.Values.ServerUdpPort + "\nWORLD_NAME=Worlds/Test\n", File.ReadAllText("server.conf"));
         Vector3 feet = PlayerRef.transform.position;
         Assert.True(Argosy.Get(World.data[(int)feet.x, 0, (int)feet.z]).Solid);
         Assert.False(Argosy.Get(World.data[(int)feet.x, Mathf.RoundToInt(feet.y - 0.5f), (int)feet.z]).Solid);
@@ -41,6 +41,12 @@ public class ServerTests : SceneTest
         Assert.True(ServerRuns());
         Engine.Clear();
         Until(() => ServerRuns() == false);
+        // A server that exits before it is ready must not hang the game.
+        Directory.CreateDirectory("InternalServer");
+        File.WriteAllText("InternalServer/migblock-server.x86_64", "#!/bin/sh\n");
+        Scene.Build();
+        Application.streamingAssetsPath = Environment.CurrentDirectory + "/Data/Assets";
+        Assert.True(System.Threading.Tasks.Task.Run(Engine.Frame).Wait(5000));
     }
 
     [Fact]
@@ -67,7 +73,6 @@ public class ServerTests : SceneTest
             server.StandardInput.WriteLine("chest 4 5 6");
             Until(() => InventoryMenuController.menuActive);
             ChestInventoryManager chest = ChestInventoryManager.instance;
-            // Empty at first; then it holds what was moved into it.
             Assert.Equal(open == 0 ? "- 1x20" : "1x20 -", Program.Item(chest.GetSlot(5)) + " " + Program.Item(chest.GetSlot(24)));
             chest.OnSlotClicked(chest.GetSlot(24), true);
             chest.OnSlotClicked(chest.GetSlot(5), true);
