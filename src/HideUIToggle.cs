@@ -4,14 +4,14 @@ public class HideUIToggle : MonoBehaviour
 {
     public GameObject[] objectsToToggle;
     bool hide = false;
-    bool lhide = false;
+    bool lastHide = false;
 
     void Update()
     {
         if (Input.GetKeyDown(KeyCode.F1)) hide = !hide;
 
         // Acts only on the frame the state changes.
-        if (lhide != hide) lhide = hide;
+        if (lastHide != hide) lastHide = hide;
         else return;
 
         foreach (GameObject obj in objectsToToggle) obj.SetActive(!hide);
